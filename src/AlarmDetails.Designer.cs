@@ -88,7 +88,6 @@ namespace SelvoVan.RetrievalControls
             this.dataGridView.Name = "dataGridView";
             this.dataGridView.ReadOnly = true;
             this.dataGridView.RowHeadersVisible = false;
-            this.dataGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.ColumnHeaderSelect;
             this.dataGridView.ShowEditingIcon = false;
             this.dataGridView.SelectionChanged += new System.EventHandler(this.dataGridView_SelectionChanged);
             // 
@@ -369,6 +368,8 @@ namespace SelvoVan.RetrievalControls
             this.Controls.Add(this.dataGridView);
             this.Font = null;
             this.Name = "AlarmDetails";
+            // Mono checks the columns' SortMode when SelectionMode is set, not at EndInit.
+            this.dataGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.ColumnHeaderSelect;
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).EndInit();
             this.contextMenuGridSettings.ResumeLayout(false);
             this.contextMenuDetailAlignment.ResumeLayout(false);

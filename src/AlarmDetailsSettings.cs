@@ -56,10 +56,8 @@ namespace SelvoVan.RetrievalControls
 		[DefaultSettingValue("200,200")]
 		public Size Size
 		{
-			// The key is the lower-case "size", while the property is named "Size". Other code
-			// that refers to this setting by name must use "size".
-			get { return (Size)this["size"]; }
-			set { this["size"] = value; }
+			get { return (Size)this["Size"]; }
+			set { this["Size"] = value; }
 		}
 
 		public override void BindSettings(System.Windows.Forms.Control control)

@@ -92,5 +92,16 @@ namespace SelvoVan.RetrievalControls {
                 this["AlarmFlashingDuration"] = value;
             }
         }
+
+        /// <summary>
+        /// Mono writes a setting that still holds its default as empty text, which reads back as
+        /// an empty colour and no font, so each value is set again before it is saved.
+        /// </summary>
+        public override void Save() {
+            foreach (SettingsProperty property in Properties) {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
     }
 }

@@ -532,6 +532,9 @@ namespace SelvoVan.RetrievalControls
                 // selection. If nothing matches, the current selection is cleared instead.
                 if (row.Tag == iEvent)
                 {
+                    // Mono's grid keeps the old row selected beside the new one, even without
+                    // MultiSelect.
+                    dataGridView.ClearSelection();
                     clickSelection = true;
                     row.Selected = true;
                     return;
@@ -588,6 +591,10 @@ namespace SelvoVan.RetrievalControls
                     clickSelection = true;
                     OnSelectedIndexChangedEventHandler selectedIndexChanged = OnSelectedIndexChanged;
                     EventsHelper.Fire(selectedIndexChanged, sender, new EventObjectEventArgs((IEvent)dataGridView.Rows[newIndex].Tag));
+                    // Mono's grid then moves its own current cell and selection too, raising
+                    // SelectionChanged twice, which undoes the row; it is selected again once the
+                    // key is handled.
+                    BeginInvoke(new Action<IEvent>(SelectEvent), dataGridView.Rows[newIndex].Tag);
                 }
             }
         }
@@ -656,6 +663,7 @@ namespace SelvoVan.RetrievalControls
             this.dataGridView.ColumnDisplayIndexChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.dataGridView_ColumnDisplayIndexChanged);
             this.dataGridView.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.dataGridView_ColumnWidthChanged);
             this.dataGridView.SelectionChanged += new System.EventHandler(this.dataGridView_SelectionChanged);
+            this.dataGridView.Sorted += new System.EventHandler(this.dataGridView_Sorted);
             // 
             // EventDataGridView
             // 
