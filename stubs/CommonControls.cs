@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace SelvoVan.CommonControls
@@ -109,27 +110,16 @@ namespace SelvoVan.CommonControls
             {
                 return;
             }
-            List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
-            foreach (DataGridViewColumn gridColumn in grid.Columns)
-            {
-                if (gridColumn is IDGVColumnSettings)
-                {
-                    columns.Add(gridColumn);
-                }
-            }
-            columns.Sort((a, b) => SettingsOf(a).restoredDisplayIndex != SettingsOf(b).restoredDisplayIndex
-                ? SettingsOf(a).restoredDisplayIndex.CompareTo(SettingsOf(b).restoredDisplayIndex)
-                : a.Index.CompareTo(b.Index));
+            grid.ColumnDisplayIndexChanged += (sender, e) => SettingsOf(column).DisplayIndex = column.DisplayIndex;
+            List<DataGridViewColumn> columns = grid.Columns.Cast<DataGridViewColumn>()
+                .Where(gridColumn => gridColumn is IDGVColumnSettings)
+                .OrderBy(gridColumn => SettingsOf(gridColumn).restoredDisplayIndex).ToList();
             foreach (DataGridViewColumn gridColumn in columns)
             {
-                // Past the last index, so that the column goes to the end with no tie.
+                // Past the last index, so that the column goes to the end with no tie; each move
+                // raises ColumnDisplayIndexChanged, on which every column's settings follow it.
                 gridColumn.DisplayIndex = grid.Columns.Count;
             }
-            foreach (DataGridViewColumn gridColumn in columns)
-            {
-                SettingsOf(gridColumn).DisplayIndex = gridColumn.DisplayIndex;
-            }
-            grid.ColumnDisplayIndexChanged += (sender, e) => SettingsOf(column).DisplayIndex = column.DisplayIndex;
         }
 
         private static DGVColumnSettings SettingsOf(DataGridViewColumn column)
