@@ -48,10 +48,7 @@ namespace SelvoVan.RetrievalControls.Tests
             using (Host host = new Host())
             {
                 Task setEvent = Task.Run(() => host.EventImage.SetEvent(WithImage(Color.Lime)));
-                while (!setEvent.IsCompleted)
-                {
-                    Host.Pump(10);
-                }
+                Assert.True(Host.WaitFor(() => setEvent.IsCompleted, 5000));
 
                 Bitmap canvas = Paint(host);
                 float factor = Math.Min(host.Picture.Width / 200f, host.Picture.Height / 100f);
@@ -135,13 +132,7 @@ namespace SelvoVan.RetrievalControls.Tests
                 foreach (int start in new[] { 1, 2 })
                 {
                     host.EventImage.StartFlashingLabel();
-                    bool secondary = false;
-                    for (int wait = 0; wait < 20 && !secondary; wait++)
-                    {
-                        Host.Pump(20);
-                        secondary = host.Label.BackColor == Color.Black && host.Label.ForeColor == Color.Red;
-                    }
-                    Assert.True(secondary);
+                    Assert.True(Host.WaitFor(() => host.Label.BackColor == Color.Black && host.Label.ForeColor == Color.Red, 400));
                     Host.Pump(1300);
                     Assert.Equal(Color.Red, host.Label.BackColor);
                     Assert.Equal(Color.Black, host.Label.ForeColor);
@@ -176,13 +167,7 @@ namespace SelvoVan.RetrievalControls.Tests
                 Assert.Equal("100", ((ToolStripTextBox)Host.Item(menu, "Milliseconds").DropDownItems[0]).Text);
                 Assert.Equal("3", ((ToolStripTextBox)Host.Item(menu, "Seconds").DropDownItems[0]).Text);
                 host.EventImage.StartFlashingLabel();
-                bool secondary = false;
-                for (int wait = 0; wait < 20 && !secondary; wait++)
-                {
-                    Host.Pump(20);
-                    secondary = host.Label.ForeColor == Color.FromArgb(0, 150, 0);
-                }
-                Assert.True(secondary);
+                Assert.True(Host.WaitFor(() => host.Label.ForeColor == Color.FromArgb(0, 150, 0), 400));
             }
         }
     }

@@ -45,10 +45,7 @@ namespace SelvoVan.RetrievalControls.Tests
                 TestEvent older = new TestEvent("Older", 1);
                 Insert(host, new TestEvent("Newer", 5));
                 Task insert = Task.Run(() => host.EventList.Insert(0, older));
-                while (!insert.IsCompleted)
-                {
-                    Host.Pump(10);
-                }
+                Assert.True(Host.WaitFor(() => insert.IsCompleted, 5000));
 
                 Assert.Equal(new[] { "Newer", "Older" }, Texts(host));
                 DataGridViewRow row = host.Grid.Rows[1];
@@ -208,10 +205,7 @@ namespace SelvoVan.RetrievalControls.Tests
                 System.Threading.Timer timer = (System.Threading.Timer)typeof(EventDataGridView)
                     .GetField("purgeTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(host.EventList);
                 timer.Change(0, Timeout.Infinite);
-                for (int wait = 0; wait < 100 && File.Exists(Path.Combine(BinaryDatabase.Folder, "dropped.png")); wait++)
-                {
-                    Host.Pump(20);
-                }
+                Host.WaitFor(() => !File.Exists(Path.Combine(BinaryDatabase.Folder, "dropped.png")), 2000);
 
                 Assert.Equal(new[] { "also kept.png", "kept.png" },
                              Directory.GetFiles(BinaryDatabase.Folder).Select(Path.GetFileName).OrderBy(name => name));

@@ -76,6 +76,17 @@ namespace SelvoVan.RetrievalControls.Tests
             } while (stopwatch.ElapsedMilliseconds < milliseconds);
         }
 
+        /// <summary>Pumps until condition holds or milliseconds have passed; returns the condition.</summary>
+        public static bool WaitFor(Func<bool> condition, int milliseconds)
+        {
+            Stopwatch stopwatch = Stopwatch.StartNew();
+            while (!condition() && stopwatch.ElapsedMilliseconds < milliseconds)
+            {
+                Pump(20);
+            }
+            return condition();
+        }
+
         /// <summary>A left click in the middle of a cell.</summary>
         public static void Click(DataGridView grid, int column, int row)
         {
