@@ -273,6 +273,8 @@ namespace SelvoVan.RetrievalControls
             }
             else if (e.RowIndex >= 0)
             {
+                // Mono raises CellClick before its own mouse-down selection, the old row still selected.
+                dataGridView.ClearSelection();
                 clickSelection = true;
                 dataGridView.Rows[e.RowIndex].Selected = true;
                 OnSelectedIndexChangedEventHandler selectedIndexChanged = OnSelectedIndexChanged;

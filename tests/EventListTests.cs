@@ -100,7 +100,8 @@ namespace SelvoVan.RetrievalControls.Tests
                 host.EventList.OnSelectedIndexChanged += (sender, e) => selected.Add(e.IEvent);
 
                 Host.Click(host.Grid, Event, 0);
-                Host.Key(host.Grid, Keys.Down);
+                Host.Click(host.Grid, Event, 1);
+                Assert.Equal(new[] { 1 }, host.Grid.SelectedRows.Cast<DataGridViewRow>().Select(row => row.Index));
                 Host.Key(host.Grid, Keys.Down);
                 Host.Key(host.Grid, Keys.Up);
 
