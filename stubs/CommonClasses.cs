@@ -30,6 +30,8 @@ namespace SelvoVan.CommonClasses
                 if (e.PropertyName == settingName)
                 {
                     binding.ReadValue();
+                    // Mono's DataGridView does not repaint when its BackgroundColor or GridColor is set.
+                    control.Invalidate();
                 }
             };
         }
