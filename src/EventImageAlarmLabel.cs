@@ -110,6 +110,11 @@ namespace SelvoVan.RetrievalControls
 			// Settings are saved when the label is disposed, so changes made in this session
 			// persist only if disposal happens.
 			settings.Save();
+			// The menu made in InitializeMenuHandlers; there is none if OnCreateControl never ran.
+			if (ContextMenuStrip != null)
+			{
+				ContextMenuStrip.Dispose();
+			}
 		}
 
 		#region Flashing Code

@@ -86,8 +86,9 @@ namespace SelvoVan.RetrievalControls
 			alarmIntervalTextBox = new ToolStripTextBox();
 			alarmDurationTextBox = new ToolStripTextBox();
 
-			// The change events fire on focus loss, not on every keystroke, so listeners read the
-			// value only once editing ends. They fire even when the text did not change.
+			// The change events fire on focus loss or when the box's drop-down closes, not on every
+			// keystroke, so listeners read the value only once editing ends. They fire even when the
+			// text did not change.
 			alarmIntervalTextBox.LostFocus += alarmIntervalTextBox_LostFocus;
 			alarmDurationTextBox.LostFocus += alarmDurationTextBox_LostFocus;
 
@@ -95,10 +96,13 @@ namespace SelvoVan.RetrievalControls
 			// inside a submenu.
 			ToolStripMenuItem alarmIntervalMenuItem = new ToolStripMenuItem(ResourcesRetrievalControls.AlarmFlashingInterval, ResourcesRetrievalControls.Expiration, alarmIntervalTextBox);
 			((ToolStripDropDownMenu)(alarmIntervalMenuItem.DropDown)).ShowImageMargin = false;
+			// Mono raises no LostFocus for a box whose drop-down or menu closes.
+			alarmIntervalMenuItem.DropDownClosed += alarmIntervalTextBox_LostFocus;
 			Items.Add(alarmIntervalMenuItem);
 
 			ToolStripMenuItem alarmDurationMenuItem = new ToolStripMenuItem(ResourcesRetrievalControls.AlarmFlashingDuration, ResourcesRetrievalControls.Expiration, alarmDurationTextBox);
 			((ToolStripDropDownMenu)(alarmDurationMenuItem.DropDown)).ShowImageMargin = false;
+			alarmDurationMenuItem.DropDownClosed += alarmDurationTextBox_LostFocus;
 			Items.Add(alarmDurationMenuItem);
 		}
 
@@ -144,6 +148,12 @@ namespace SelvoVan.RetrievalControls
 			if (disposing && components != null)
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				// Mono's ToolStripMenuItem disposes neither its drop-down nor the boxes in it.
+				alarmIntervalTextBox.Dispose();
+				alarmDurationTextBox.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -112,15 +112,19 @@ namespace SelvoVan.RetrievalControls.Tests
             Assert.Equal(Color.White.ToArgb(), image.GetPixel(10, 20).ToArgb());
         }
 
-        /// <summary>Sets the label's flashing interval (ms) and duration (s) through its menu boxes.</summary>
+        /// <summary>Types the label's flashing interval (ms) and duration (s) into its menu boxes, then closes the menu.</summary>
         private static void SetFlashing(Host host, int interval, int duration)
         {
+            ContextMenuStrip menu = host.Label.ContextMenuStrip;
+            menu.Show(host.Label, Point.Empty);
             foreach (var box in new[] { Tuple.Create("Milliseconds", interval), Tuple.Create("Seconds", duration) })
             {
-                ToolStripTextBox textBox = (ToolStripTextBox)Host.Item(host.Label.ContextMenuStrip, box.Item1).DropDownItems[0];
-                Host.Type(textBox.TextBox, box.Item2.ToString());
-                Host.Call(textBox.TextBox, "OnLostFocus", EventArgs.Empty);
+                ToolStripMenuItem item = Host.Item(menu, box.Item1);
+                item.ShowDropDown();
+                Host.Type(((ToolStripTextBox)item.DropDownItems[0]).TextBox, box.Item2.ToString());
             }
+            menu.Close(ToolStripDropDownCloseReason.Keyboard);
+            Host.Pump();
         }
 
         [Fact]
