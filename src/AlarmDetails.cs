@@ -130,8 +130,7 @@ namespace SelvoVan.RetrievalControls
             alarmDetailsSettings.DetailColumnSettings.Width = columnDetail.Width;
 
             // The control width follows the column widths. For example, columns of 120 and 250,
-            // with Right minus Width at 10 and both margins at 6, give 120 + 250 + 10 + 6 + 6 =
-            // 392.
+            // with a border of 10 and both margins at 6, give 120 + 250 + 10 + 6 + 6 = 392.
             this.Width = GetMinimumWidth();
         }
 
@@ -213,6 +212,7 @@ namespace SelvoVan.RetrievalControls
                 columnSettings.Font = fontDialog.Font;
                 style.Font = fontDialog.Font;
             }
+            fontDialog.Dispose();
 
             // Resizes even when the dialog was cancelled.
             this.Height = GetMinimumHeight();
@@ -222,11 +222,11 @@ namespace SelvoVan.RetrievalControls
         public int GetMinimumHeight()
         {
             // Assumes every row is as tall as the first. With no rows, the current Height is kept.
-            // For example, 7 rows of 22 give 154, plus the offset and the vertical margins.
+            // For example, 7 rows of 22 give 154, plus the border and the vertical margins.
             return 0 >= dataGridView.Rows.Count 
                 ? Height 
                 : (dataGridView.Rows[0].Height * dataGridView.Rows.Count) +
-                    (Bottom - Height) + dataGridView.Margin.Vertical + Margin.Vertical;
+                    (Height - ClientSize.Height) + dataGridView.Margin.Vertical + Margin.Vertical;
         }
 
         public int GetMinimumWidth()
@@ -242,7 +242,7 @@ namespace SelvoVan.RetrievalControls
                 width += column.Width;
             }
 
-            return width + (Right - Width) + dataGridView.Margin.Horizontal + Margin.Horizontal;
+            return width + (Width - ClientSize.Width) + dataGridView.Margin.Horizontal + Margin.Horizontal;
         }
 
         /// <summary>
@@ -258,6 +258,7 @@ namespace SelvoVan.RetrievalControls
             {
                 color = colorDialog.Color;
             }
+            colorDialog.Dispose();
             return color;
         }
 
@@ -307,8 +308,9 @@ namespace SelvoVan.RetrievalControls
 
         private void ResetEventDisplay()
         {
-            // Blanks every detail cell but leaves Tag unchanged.
+            // Blanks every detail cell and forgets the event shown.
             AcknowledgementDateTime = EventDateTime = Channel = Event = Severity = Object1 = Object2 = string.Empty;
+            this.Tag = null;
         }
 
         /// <summary>

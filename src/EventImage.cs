@@ -119,6 +119,8 @@ namespace SelvoVan.RetrievalControls {
             System.Drawing.Graphics graphics = Graphics.FromImage(bitmap);
             DrawBoundingBox(graphics, boundingBox, boxForeColor, boxBackColor, widthBox);
             bitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Jpeg);
+            graphics.Dispose();
+            bitmap.Dispose();
         }
 
         private void DrawBackgroundRectangle(Graphics graphics) {

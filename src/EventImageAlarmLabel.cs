@@ -110,6 +110,8 @@ namespace SelvoVan.RetrievalControls
 			// Settings are saved when the label is disposed, so changes made in this session
 			// persist only if disposal happens.
 			settings.Save();
+			// No tick may come after the label is gone.
+			KillTimer();
 			// The menu made in InitializeMenuHandlers; there is none if OnCreateControl never ran.
 			if (ContextMenuStrip != null)
 			{
@@ -146,6 +148,17 @@ namespace SelvoVan.RetrievalControls
 		/// </summary>
 		private void FlashingTimerCallback(object state)
 		{
+			// The colours are changed on the UI thread, one tick at a time; a tick that arrives
+			// after the timer was stopped is dropped.
+			if (InvokeRequired)
+			{
+				BeginInvoke(new TimerCallback(FlashingTimerCallback), state);
+				return;
+			}
+			if (timer == null)
+			{
+				return;
+			}
 			// For example, with a 500 ms interval and a 10 s duration, there are about 21 flips
 			// before the primary colours are restored.
 			if (timerStopWatch.Elapsed.TotalSeconds <= settings.AlarmFlashingDuration)

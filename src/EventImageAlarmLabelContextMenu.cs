@@ -88,7 +88,7 @@ namespace SelvoVan.RetrievalControls
 
 			// The change events fire on focus loss or when the box's drop-down closes, not on every
 			// keystroke, so listeners read the value only once editing ends. They fire even when the
-			// text did not change.
+			// text did not change, but not when it is no whole number.
 			alarmIntervalTextBox.LostFocus += alarmIntervalTextBox_LostFocus;
 			alarmDurationTextBox.LostFocus += alarmDurationTextBox_LostFocus;
 
@@ -108,12 +108,22 @@ namespace SelvoVan.RetrievalControls
 
 		private void alarmIntervalTextBox_LostFocus(object sender, System.EventArgs e)
 		{
-			EventsHelper.Fire(OnAlarmIntervalChanged, sender, e);
+			// Only a whole number of milliseconds above 0 is taken: other text would make the getter
+			// throw, a negative interval the label's timer, and 0 would flip the colours only once.
+			int interval;
+			if (int.TryParse(alarmIntervalTextBox.Text, out interval) && interval > 0)
+			{
+				EventsHelper.Fire(OnAlarmIntervalChanged, sender, e);
+			}
 		}
 
 		private void alarmDurationTextBox_LostFocus(object sender, System.EventArgs e)
 		{
-			EventsHelper.Fire(OnAlarmDurationChanged, sender, e);
+			int duration;
+			if (int.TryParse(alarmDurationTextBox.Text, out duration))
+			{
+				EventsHelper.Fire(OnAlarmDurationChanged, sender, e);
+			}
 		}
 
 		private void FontClick(object sender, System.EventArgs e)

@@ -90,6 +90,10 @@ namespace SelvoVan.RetrievalControls
             // Settings are saved only on dispose, so layout changes made in a session are lost if
             // the control is never disposed.
             settings.Save();
+            if (purgeTimer != null)
+            {
+                purgeTimer.Dispose();
+            }
         }
 
         private void InitializeDataGrid()
@@ -98,12 +102,12 @@ namespace SelvoVan.RetrievalControls
             // separate layouts. This only works because it runs on Load, after the designer has
             // set Name.
             settings.SettingsKey = Name;
-            InitializeDataGridViewContextMenu();
             // The defaults must exist before the context menu and columns are built from them.
             if (settings.DGVGridSettings == null || settings.DGVColumnSettings == null)
             {
                 InitializeDefaultDataGrid();
             }
+            InitializeDataGridViewContextMenu();
             InitializeColumns();
             InitializeGridSettings();
             dataGridView.RowsAdded += dataGridView_RowsAdded;
@@ -157,8 +161,6 @@ namespace SelvoVan.RetrievalControls
 
         private void InitializeDataGridViewContextMenu()
         {
-            // Built before InitializeDefaultDataGrid runs, so on a first run this receives a null
-            // DGVGridSettings.
             gridContextMenu = new DGVGridContextMenu(settings.DGVGridSettings);
             dataGridView.ContextMenuStrip = gridContextMenu;
             gridContextMenu.OnColumnConfigurationChangeRequest += contextMenu_OnColumnConfigurationChangeRequest;
@@ -212,15 +214,18 @@ namespace SelvoVan.RetrievalControls
                 ++alarmRecordCount;
             }
             RemoveExtraRecords();
-            // The stored sort is reapplied after each insert so new rows land in the user's chosen
-            // order. Any exception from Sort is swallowed, so a bad stored column index or a
+            // The stored sort, if any, is reapplied after each insert so new rows land in the user's
+            // chosen order. Any exception from Sort is swallowed, so a bad stored column index or a
             // failed sort leaves the rows in insertion order.
-            try
+            if (settings.DGVGridSettings.SortOrder != SortOrder.None)
             {
-                dataGridView.Sort(dataGridView.Columns[settings.DGVGridSettings.SortColumnIndex], ColumnSortToListSortDirection(settings.DGVGridSettings.SortOrder));
-            }
-            catch (Exception)
-            {
+                try
+                {
+                    dataGridView.Sort(dataGridView.Columns[settings.DGVGridSettings.SortColumnIndex], ColumnSortToListSortDirection(settings.DGVGridSettings.SortOrder));
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
@@ -523,7 +528,12 @@ namespace SelvoVan.RetrievalControls
 
         public void Clear()
         {
-            dataGridView.Rows.Clear();
+            // Under the lock that PurgeFilesThread reads the rows in.
+            lock (dataGridView)
+            {
+                dataGridView.Rows.Clear();
+            }
+            alarmRecordCount = 0;
         }
 
         public void SelectEvent(IEvent iEvent)

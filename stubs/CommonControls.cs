@@ -245,10 +245,7 @@ namespace SelvoVan.CommonControls
         public DGVGridContextMenu(DGVGridSettings gridSettings)
         {
             SetGridEventHandlers(new DGVGridContextMenuItems(this));
-            if (gridSettings != null)
-            {
-                SetDisplayedRecordsMenuItem(gridSettings.MaximumDisplayedRows);
-            }
+            SetDisplayedRecordsMenuItem(gridSettings.MaximumDisplayedRows);
         }
 
         public void SetGridEventHandlers(DGVGridContextMenuItems items)

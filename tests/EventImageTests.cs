@@ -113,7 +113,7 @@ namespace SelvoVan.RetrievalControls.Tests
         }
 
         /// <summary>Types the label's flashing interval (ms) and duration (s) into its menu boxes, then closes the menu.</summary>
-        private static void SetFlashing(Host host, int interval, int duration)
+        private static void SetFlashing(Host host, string interval, string duration)
         {
             ContextMenuStrip menu = host.Label.ContextMenuStrip;
             menu.Show(host.Label, Point.Empty);
@@ -121,7 +121,7 @@ namespace SelvoVan.RetrievalControls.Tests
             {
                 ToolStripMenuItem item = Host.Item(menu, box.Item1);
                 item.ShowDropDown();
-                Host.Type(((ToolStripTextBox)item.DropDownItems[0]).TextBox, box.Item2.ToString());
+                Host.Type(((ToolStripTextBox)item.DropDownItems[0]).TextBox, box.Item2);
             }
             menu.Close(ToolStripDropDownCloseReason.Keyboard);
             Host.Pump();
@@ -132,7 +132,10 @@ namespace SelvoVan.RetrievalControls.Tests
         {
             using (Host host = new Host())
             {
-                SetFlashing(host, 50, 1);
+                SetFlashing(host, "50", "1");
+                int uiThread = System.Threading.Thread.CurrentThread.ManagedThreadId;
+                bool offThread = false;
+                host.Label.BackColorChanged += (sender, e) => offThread |= System.Threading.Thread.CurrentThread.ManagedThreadId != uiThread;
                 foreach (int start in new[] { 1, 2 })
                 {
                     host.EventImage.StartFlashingLabel();
@@ -141,6 +144,7 @@ namespace SelvoVan.RetrievalControls.Tests
                     Assert.Equal(Color.Red, host.Label.BackColor);
                     Assert.Equal(Color.Black, host.Label.ForeColor);
                 }
+                Assert.False(offThread);
             }
         }
 
@@ -156,7 +160,9 @@ namespace SelvoVan.RetrievalControls.Tests
                 Host.Item(menu, "Secondary Text Color...").PerformClick();
                 Host.AnswerFontSize(14);
                 Host.Item(menu, "Select Font...").PerformClick();
-                SetFlashing(host, 100, 3);
+                SetFlashing(host, "100", "3");
+                // Text that is no interval or duration leaves the values as they were.
+                SetFlashing(host, "-5", "long");
 
                 Assert.Equal(Color.FromArgb(0, 0, 200), host.Label.BackColor);
                 Assert.Equal(Color.Black, host.Label.ForeColor);

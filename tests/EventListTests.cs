@@ -118,6 +118,7 @@ namespace SelvoVan.RetrievalControls.Tests
                 Assert.Equal(3, host.EventList.Count);
                 host.EventList.Clear();
                 Assert.Equal(0, host.EventList.Count);
+                Assert.Equal(0, host.EventList.AlarmRecordCount);
             }
         }
 
@@ -200,12 +201,15 @@ namespace SelvoVan.RetrievalControls.Tests
                 }
                 Insert(host, new TestEvent("Kept", 1) { BDEImageFileName = "kept.png" },
                              new TestEvent("Also kept", 2) { BDEImageFileName = "also kept.png" },
-                             new TestEvent("Kept again", 3) { BDEImageFileName = "kept.png" });
+                             new TestEvent("Kept again", 3) { BDEImageFileName = "kept.png", ReadMilliseconds = 300 });
 
                 // The example started the hourly timer: it is made to fire now.
                 System.Threading.Timer timer = (System.Threading.Timer)typeof(EventDataGridView)
                     .GetField("purgeTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(host.EventList);
                 timer.Change(0, Timeout.Infinite);
+                // The list is cleared while the timer reads the first row's image name.
+                Thread.Sleep(100);
+                host.EventList.Clear();
                 Host.WaitFor(() => !File.Exists(Path.Combine(BinaryDatabase.Folder, "dropped.png")), 2000);
 
                 Assert.Equal(new[] { "also kept.png", "kept.png" },

@@ -29,7 +29,14 @@ namespace SelvoVan.RetrievalControls.Tests
         public int Severity { get; set; }
         public string Object1Type { get; set; }
         public string Object2Type { get; set; }
-        public string BDEImageFileName { get; set; }
+        public string BDEImageFileName
+        {
+            get { System.Threading.Thread.Sleep(ReadMilliseconds); return bdeImageFileName; }
+            set { bdeImageFileName = value; }
+        }
+        private string bdeImageFileName;
+        /// <summary>How long a read of BDEImageFileName takes.</summary>
+        public int ReadMilliseconds;
         public EventObject Object1 { get; set; }
 
         public Image GetBDEImage()
