@@ -6,7 +6,7 @@ using Xunit;
 
 namespace SelvoVan.RetrievalControls.Tests
 {
-    /// <summary>Jobs 7 to 9: the alarm details.</summary>
+    /// <summary>The alarm details.</summary>
     public class AlarmDetailsTests
     {
         private static object[] Column(Host host, int column)

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace SelvoVan.RetrievalControls.Tests
 {
-    /// <summary>Jobs 10 to 13: the event picture and its alarm label.</summary>
+    /// <summary>The event picture and its alarm label.</summary>
     public class EventImageTests
     {
         private static Bitmap Filled(int width, int height, Color color)

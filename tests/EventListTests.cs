@@ -13,7 +13,7 @@ using Xunit;
 
 namespace SelvoVan.RetrievalControls.Tests
 {
-    /// <summary>Jobs 1 to 6: the event list.</summary>
+    /// <summary>The event list.</summary>
     public class EventListTests
     {
         private const int Ack = 0, Event = 2, Severity = 4, AckDate = 7;
