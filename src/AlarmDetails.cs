@@ -78,7 +78,7 @@ namespace SelvoVan.RetrievalControls
             // Rows are created here in enum order, so row index equals AlarmItems value. They
             // exist only after Load, so SetEvent, ResetEventDisplay and the property setters must
             // not run before Load, or the row lookup throws.
-            for (int i = 0; i < Enum.GetNames(typeof(AlarmItems)).GetLength(0); ++i)
+            for (int i = 0; i < Enum.GetNames(typeof(AlarmItems)).Length; ++i)
             {
                 this.dataGridView.Rows.Add(string.Format("{0}:", alarmItemsText[i]));
             }
@@ -176,17 +176,15 @@ namespace SelvoVan.RetrievalControls
 
         private void detailAlignmentToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem item = (ToolStripMenuItem)sender;
             // Tag holds the alignment set in InitializeDataGrid for each of the three menu items.
             // The cast fails for any item whose Tag was not set.
-            detailStyle.Alignment = (DataGridViewContentAlignment)item.Tag;
+            detailStyle.Alignment = (DataGridViewContentAlignment)((ToolStripMenuItem)sender).Tag;
             alarmDetailsSettings.DetailColumnSettings.ContentAlignment = detailStyle.Alignment;
         }
 
         private void itemAlignmentToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem item = (ToolStripMenuItem)sender;
-            itemStyle.Alignment = (DataGridViewContentAlignment)item.Tag;
+            itemStyle.Alignment = (DataGridViewContentAlignment)((ToolStripMenuItem)sender).Tag;
             alarmDetailsSettings.ItemColumnSettings.ContentAlignment = itemStyle.Alignment;
         }
 

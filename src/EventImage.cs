@@ -116,7 +116,7 @@ namespace SelvoVan.RetrievalControls {
         /// </summary>
         public static void GetCompleteImageStream(MemoryStream memoryStream, Image image, Rectangle boundingBox, Color boxForeColor, Color boxBackColor) {
             Bitmap bitmap = new Bitmap(image);
-            System.Drawing.Graphics graphics = Graphics.FromImage(bitmap);
+            Graphics graphics = Graphics.FromImage(bitmap);
             DrawBoundingBox(graphics, boundingBox, boxForeColor, boxBackColor, widthBox);
             bitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Jpeg);
             graphics.Dispose();
@@ -165,8 +165,7 @@ namespace SelvoVan.RetrievalControls {
         /// </summary>
         private Size GetAdjustedSize(Size image, Size control) {
             float stretchFactor = GetStretchFactor(image, control);
-            Size adjustedSize = new Size((int)(image.Width * stretchFactor), (int)(image.Height * stretchFactor));
-            return adjustedSize;
+            return new Size((int)(image.Width * stretchFactor), (int)(image.Height * stretchFactor));
         }
 
         /// <summary>

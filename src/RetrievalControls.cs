@@ -29,11 +29,7 @@ namespace SelvoVan.RetrievalControls
             set { this["DGVColumnSettings"] = value; }
         }
     }
-}
 
-
-namespace SelvoVan.RetrievalControls
-{
     public class EventDataGridView : UserControl
     {
         private enum Columns
@@ -142,8 +138,7 @@ namespace SelvoVan.RetrievalControls
                 {
                     DGVCheckBoxColumn column = new DGVCheckBoxColumn(columnSetting);
                     column.ContextMenuStrip.Items.Add(new ToolStripSeparator());
-                    DGVGridContextMenuItems contextMenu = new DGVGridContextMenuItems(column.ContextMenuStrip);
-                    gridContextMenu.SetGridEventHandlers(contextMenu);
+                    gridContextMenu.SetGridEventHandlers(new DGVGridContextMenuItems(column.ContextMenuStrip));
                     column.SortMode = DataGridViewColumnSortMode.NotSortable;
                     dataGridView.Columns.Add(column);
                 }
@@ -151,8 +146,7 @@ namespace SelvoVan.RetrievalControls
                 {
                     DGVTextBoxColumn column = new DGVTextBoxColumn(columnSetting);
                     column.ContextMenuStrip.Items.Add(new ToolStripSeparator());
-                    DGVGridContextMenuItems contextMenu = new DGVGridContextMenuItems(column.ContextMenuStrip);
-                    gridContextMenu.SetGridEventHandlers(contextMenu);
+                    gridContextMenu.SetGridEventHandlers(new DGVGridContextMenuItems(column.ContextMenuStrip));
                     column.SortMode = DataGridViewColumnSortMode.NotSortable;
                     dataGridView.Columns.Add(column);
                 }
@@ -282,8 +276,7 @@ namespace SelvoVan.RetrievalControls
                 dataGridView.ClearSelection();
                 clickSelection = true;
                 dataGridView.Rows[e.RowIndex].Selected = true;
-                OnSelectedIndexChangedEventHandler selectedIndexChanged = OnSelectedIndexChanged;
-                EventsHelper.Fire(selectedIndexChanged, sender, new EventObjectEventArgs((IEvent)dataGridView.Rows[e.RowIndex].Tag));
+                EventsHelper.Fire(OnSelectedIndexChanged, sender, new EventObjectEventArgs((IEvent)dataGridView.Rows[e.RowIndex].Tag));
             }
         }
 
@@ -341,8 +334,7 @@ namespace SelvoVan.RetrievalControls
 
         private void gridContextMenu_OnGridBackgroundColorClick(object sender, EventArgs e)
         {
-            Color color = settings.DGVColumnSettings[(int)Columns.Event].CellSettings.BackColor;
-            Color selectedColor = DGVColumnSettingDialogs.SelectColor(color);
+            Color selectedColor = DGVColumnSettingDialogs.SelectColor(settings.DGVColumnSettings[(int)Columns.Event].CellSettings.BackColor);
             foreach (DataGridViewColumn column in dataGridView.Columns)
             {
                 if (column is IDGVColumnSettings)
@@ -356,8 +348,7 @@ namespace SelvoVan.RetrievalControls
 
         private void gridContextMenu_OnGridTextColorClick(object sender, EventArgs e)
         {
-            Color color = settings.DGVColumnSettings[(int)Columns.Event].CellSettings.ForeColor;
-            Color selectedColor = DGVColumnSettingDialogs.SelectColor(color);
+            Color selectedColor = DGVColumnSettingDialogs.SelectColor(settings.DGVColumnSettings[(int)Columns.Event].CellSettings.ForeColor);
             foreach (DataGridViewColumn column in dataGridView.Columns)
             {
                 if (column is IDGVColumnSettings)
@@ -371,14 +362,13 @@ namespace SelvoVan.RetrievalControls
 
         private void gridContextMenu_OnGridFontClick(object sender, EventArgs e)
         {
-            Font font = settings.DGVColumnSettings[(int)Columns.Event].CellSettings.Font;
-            Font selectedFont = DGVColumnSettingDialogs.SelectFont(font);
+            Font selectedFont = DGVColumnSettingDialogs.SelectFont(settings.DGVColumnSettings[(int)Columns.Event].CellSettings.Font);
             foreach (DataGridViewColumn column in dataGridView.Columns)
             {
                 // Only text columns take the grid font; the checkbox column keeps its own.
                 if (column is DGVTextBoxColumn)
                 {
-                    ((DGVTextBoxColumn)column).DefaultCellStyle.Font = selectedFont;
+                    column.DefaultCellStyle.Font = selectedFont;
                     ((DGVTextBoxColumn)column).ColumnSettings.CellSettings.Font = selectedFont;
                 }
             }
@@ -460,8 +450,7 @@ namespace SelvoVan.RetrievalControls
             }
             else
             {
-                InsertDelegate insertDelegate = new InsertDelegate(Insert);
-                Invoke(insertDelegate, rowIndex, iEvent);
+                Invoke(new InsertDelegate(Insert), rowIndex, iEvent);
             }
         }
 
@@ -473,8 +462,7 @@ namespace SelvoVan.RetrievalControls
                 // matching row is acknowledged.
                 if (row.Tag == iEvent)
                 {
-                    DataGridViewCellEventArgs eventArgs = new DataGridViewCellEventArgs((int)Columns.Acknowledged, row.Index);
-                    AcknowledgeRow(eventArgs, false);
+                    AcknowledgeRow(new DataGridViewCellEventArgs((int)Columns.Acknowledged, row.Index), false);
                 }
             }
         }
@@ -515,8 +503,7 @@ namespace SelvoVan.RetrievalControls
                 {
                     EventObjectEventArgs eventObjectEventArgs = new EventObjectEventArgs((IEvent)dataGridView.Rows[e.RowIndex].Tag);
                     eventObjectEventArgs.IEvent.AcknowledgedTimeCode = acknowledgeDateTime;
-                    OnItemAcknowledged onItemAcknowledged = OnItemAcknowledged;
-                    EventsHelper.Fire(onItemAcknowledged, this, eventObjectEventArgs);
+                    EventsHelper.Fire(OnItemAcknowledged, this, eventObjectEventArgs);
                 }
             }
         }
@@ -601,8 +588,7 @@ namespace SelvoVan.RetrievalControls
                     clickSelection = true;
                     dataGridView.Rows[newIndex].Selected = true;
                     clickSelection = true;
-                    OnSelectedIndexChangedEventHandler selectedIndexChanged = OnSelectedIndexChanged;
-                    EventsHelper.Fire(selectedIndexChanged, sender, new EventObjectEventArgs((IEvent)dataGridView.Rows[newIndex].Tag));
+                    EventsHelper.Fire(OnSelectedIndexChanged, sender, new EventObjectEventArgs((IEvent)dataGridView.Rows[newIndex].Tag));
                     // Mono's grid then moves its own current cell and selection too, raising
                     // SelectionChanged twice, which undoes the row; it is selected again once the
                     // key is handled.
