@@ -108,20 +108,20 @@ namespace SelvoVan.RetrievalControls
 
         private DataGridViewCellStyle InitializeCellStyle(DataGridViewTextBoxColumn column, ColumnSettings columnSettings)
         {
-            DataGridViewCellStyle columnItemCellStyle = new DataGridViewCellStyle();
-            columnItemCellStyle.ForeColor = columnSettings.ForeColor;
-            columnItemCellStyle.BackColor = columnSettings.BackColor;
-            columnItemCellStyle.Alignment = columnSettings.ContentAlignment;
-            columnItemCellStyle.Font = columnSettings.Font;
+            DataGridViewCellStyle cellStyle = new DataGridViewCellStyle();
+            cellStyle.ForeColor = columnSettings.ForeColor;
+            cellStyle.BackColor = columnSettings.BackColor;
+            cellStyle.Alignment = columnSettings.ContentAlignment;
+            cellStyle.Font = columnSettings.Font;
 
             foreach (DataGridViewRow row in dataGridView.Rows)
             {
-                row.Cells[column.Index].Style = columnItemCellStyle;
+                row.Cells[column.Index].Style = cellStyle;
             }
 
             column.Width = columnSettings.Width;
 
-            return columnItemCellStyle;
+            return cellStyle;
         }
 
         private void dataGridView_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)

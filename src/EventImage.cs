@@ -15,7 +15,7 @@ namespace SelvoVan.RetrievalControls {
         private Color boxBackColor = Color.Pink;
         private delegate void SetEventDelegate(IEvent iEvent);
 
-        private static int widthBox = 1;
+        private static int boxPenWidth = 1;
 
         /// <summary>
         /// User painting with the WM_PAINT-only and buffered styles lets the picture box be
@@ -117,7 +117,7 @@ namespace SelvoVan.RetrievalControls {
         public static void GetCompleteImageStream(MemoryStream memoryStream, Image image, Rectangle boundingBox, Color boxForeColor, Color boxBackColor) {
             Bitmap bitmap = new Bitmap(image);
             Graphics graphics = Graphics.FromImage(bitmap);
-            DrawBoundingBox(graphics, boundingBox, boxForeColor, boxBackColor, widthBox);
+            DrawBoundingBox(graphics, boundingBox, boxForeColor, boxBackColor, boxPenWidth);
             bitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Jpeg);
             graphics.Dispose();
             bitmap.Dispose();
@@ -177,21 +177,21 @@ namespace SelvoVan.RetrievalControls {
             if (!boundingBox.IsEmpty) {
                 float stretchFactor = GetStretchFactor();
                 Rectangle adjustedBoundingBox = new Rectangle((int)(boundingBox.X * stretchFactor), (int)(boundingBox.Y * stretchFactor), (int)(boundingBox.Width * stretchFactor), (int)(boundingBox.Height * stretchFactor));
-                Pen pen = new Pen(boxBackColor, widthBox + 2);
+                Pen pen = new Pen(boxBackColor, boxPenWidth + 2);
                 graphics.DrawRectangle(pen, adjustedBoundingBox);
                 pen.Dispose();
-                pen = new Pen(boxForeColor, widthBox);
+                pen = new Pen(boxForeColor, boxPenWidth);
                 graphics.DrawRectangle(pen, adjustedBoundingBox);
                 pen.Dispose();
             } 
         }
 
-        private static void DrawBoundingBox(Graphics graphics, Rectangle boundingBox, Color boxForeColor, Color boxBackColor, int widthBox) {
+        private static void DrawBoundingBox(Graphics graphics, Rectangle boundingBox, Color boxForeColor, Color boxBackColor, int boxPenWidth) {
             if (!boundingBox.IsEmpty) {
-                Pen pen = new Pen(boxBackColor, widthBox + 2);
+                Pen pen = new Pen(boxBackColor, boxPenWidth + 2);
                 graphics.DrawRectangle(pen, boundingBox);
                 pen.Dispose();
-                pen = new Pen(boxForeColor, widthBox);
+                pen = new Pen(boxForeColor, boxPenWidth);
                 graphics.DrawRectangle(pen, boundingBox);
                 pen.Dispose();
             }

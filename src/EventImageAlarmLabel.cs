@@ -15,7 +15,7 @@ namespace SelvoVan.RetrievalControls
 		private Timer timer = null;
 		private Stopwatch timerStopWatch = new Stopwatch();
 
-		private bool originalColors = true;
+		private bool primaryColorsShown = true;
 
 		public EventImageAlarmLabel()
 		{
@@ -42,23 +42,23 @@ namespace SelvoVan.RetrievalControls
 
 		private void InitializeMenuHandlers()
 		{
-			EventImageAlarmLabelContextMenu cm = new EventImageAlarmLabelContextMenu();
+			EventImageAlarmLabelContextMenu contextMenu = new EventImageAlarmLabelContextMenu();
 
-			cm.OnFontClick += contextMenu_OnFontClick;
-			cm.OnPrimaryBackColorClick += contextMenu_OnPrimaryBackColorClick;
-			cm.OnSecondaryBackColorClick += contextMenu_OnSecondaryBackColorClick;
-			cm.OnPrimaryForeColorClick += contextMenu_OnPrimaryForeColorClick;
-			cm.OnSecondaryForeColorClick += contextMenu_OnSecondaryForeColorClick;
+			contextMenu.OnFontClick += contextMenu_OnFontClick;
+			contextMenu.OnPrimaryBackColorClick += contextMenu_OnPrimaryBackColorClick;
+			contextMenu.OnSecondaryBackColorClick += contextMenu_OnSecondaryBackColorClick;
+			contextMenu.OnPrimaryForeColorClick += contextMenu_OnPrimaryForeColorClick;
+			contextMenu.OnSecondaryForeColorClick += contextMenu_OnSecondaryForeColorClick;
 
-			cm.OnAlarmDurationChanged += contextMenu_OnAlarmDurationChanged;
-			cm.OnAlarmIntervalChanged += contextMenu_OnAlarmIntervalChanged;
+			contextMenu.OnAlarmDurationChanged += contextMenu_OnAlarmDurationChanged;
+			contextMenu.OnAlarmIntervalChanged += contextMenu_OnAlarmIntervalChanged;
 
 			// The stored interval is in milliseconds and the stored duration in seconds. These
 			// conversions must match the units used by the context menu.
-			cm.AlarmFlashingInterval = System.TimeSpan.FromMilliseconds(settings.AlarmFlashingInterval);
-			cm.AlarmFlashingDuration = System.TimeSpan.FromSeconds(settings.AlarmFlashingDuration);
+			contextMenu.AlarmFlashingInterval = System.TimeSpan.FromMilliseconds(settings.AlarmFlashingInterval);
+			contextMenu.AlarmFlashingDuration = System.TimeSpan.FromSeconds(settings.AlarmFlashingDuration);
 
-			ContextMenuStrip = cm;
+			ContextMenuStrip = contextMenu;
 		}
 
 		private void contextMenu_OnAlarmIntervalChanged(object sender, System.EventArgs e)
@@ -163,24 +163,24 @@ namespace SelvoVan.RetrievalControls
 			// before the primary colours are restored.
 			if (timerStopWatch.Elapsed.TotalSeconds <= settings.AlarmFlashingDuration)
 			{
-				if (originalColors)
+				if (primaryColorsShown)
 				{
 					ForeColor = settings.SecondaryForeColor;
 					BackColor = settings.SecondaryBackColor;
-					originalColors = false;
+					primaryColorsShown = false;
 				}
 				else
 				{
 					ForeColor = settings.PrimaryForeColor;
 					BackColor = settings.PrimaryBackColor;
-					originalColors = true;
+					primaryColorsShown = true;
 				}
 			}
 			else
 			{
 				ForeColor = settings.PrimaryForeColor;
 				BackColor = settings.PrimaryBackColor;
-				originalColors = true;
+				primaryColorsShown = true;
 				// The label always ends on the primary colours, whatever phase it was in when time
 				// ran out.
 				KillTimer();

@@ -157,7 +157,7 @@ namespace SelvoVan.RetrievalControls
         {
             gridContextMenu = new DGVGridContextMenu(settings.DGVGridSettings);
             dataGridView.ContextMenuStrip = gridContextMenu;
-            gridContextMenu.OnColumnConfigurationChangeRequest += contextMenu_OnColumnConfigurationChangeRequest;
+            gridContextMenu.OnColumnConfigurationChangeRequest += gridContextMenu_OnColumnConfigurationChangeRequest;
             gridContextMenu.OnAlarmBackgroundColorClick += gridContextMenu_OnAlarmBackgroundColorClick;
             gridContextMenu.OnAlarmFontClick += gridContextMenu_OnAlarmFontClick;
             gridContextMenu.OnAlarmTextColorClick += gridContextMenu_OnAlarmTextColorClick;
@@ -176,7 +176,7 @@ namespace SelvoVan.RetrievalControls
             settings.DGVGridSettings.SortOrder = dataGridView.SortOrder;
         }
 
-        private void contextMenu_OnColumnConfigurationChangeRequest(object sender, EventArgs e)
+        private void gridContextMenu_OnColumnConfigurationChangeRequest(object sender, EventArgs e)
         {
             DGVColumnConfigurationForm form = new DGVColumnConfigurationForm(settings.DGVColumnSettings);
             if (DialogResult.OK == form.ShowDialog())
@@ -607,7 +607,7 @@ namespace SelvoVan.RetrievalControls
         /// distinct image file names still referenced by the rows and passes them to
         /// BinaryDatabase.PurgeFiles.
         /// </summary>
-        private void PurgeFilesThread(Object junk)
+        private void PurgeFilesThread(Object state)
         {
             List<String> bdeFileNames = new List<String>();
             lock (dataGridView)
